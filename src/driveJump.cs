@@ -94,14 +94,14 @@ public class driveJump : Script
         if (is_jumping)
         {
 	    // abort jump
-            if ((DateTime.Now > jump_t) || ((!Game.Player.Character.CurrentVehicle.IsInAir)&&(DateTime.Now > jump_t_br)) )
+            if ((DateTime.Now > jump_t) || ((!Game.Player.Character.LastVehicle.IsInAir)&&(DateTime.Now > jump_t_br)) )
             {
                 // reset Camera and Timescale
                 World.RenderingCamera = null;
                 Function.Call((Hash)0xDCF0754AC3D6FD4E, false);
                 Function.Call(Hash.SET_TIME_SCALE, 1.0f);
               
-                jump_end = Game.Player.Character.CurrentVehicle.Position;
+                jump_end = Game.Player.Character.LastVehicle.Position;
 
                 double xsta;
                 double xend;

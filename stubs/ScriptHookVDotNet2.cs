@@ -39,7 +39,20 @@ namespace GTA
 
     public class Ped : Entity
     {
-        public Vehicle CurrentVehicle { get; set; }
+        private Vehicle currentVehicle;
+
+        public Vehicle CurrentVehicle
+        {
+            get { return currentVehicle; }
+            set
+            {
+                currentVehicle = value;
+                LastVehicle = value ?? LastVehicle;
+            }
+        }
+
+        // The vehicle the ped is in, or else the one it was in last.
+        public Vehicle LastVehicle { get; private set; }
     }
 
     public class Player

@@ -75,6 +75,8 @@ public class DriveJumpTests
         Land(3f, 4f);
         Assert.Empty(UI.Notifications);
 
+        Game.Player.Character.CurrentVehicle = null;
+        script.PressKey(Keys.NumPad2);
         car.IsInAir = true;
         Thread.Sleep(15100);
         script.RaiseTick();

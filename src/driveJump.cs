@@ -46,8 +46,6 @@ public class driveJump : Script
 				// minimum time before landing ends the jump
 				jump_t_br = DateTime.Now + TimeSpan.FromMilliseconds(500);
                 // activate 1. and 3. Person camera
-                var end = Game.Player.Character.Position + (Game.Player.Character.ForwardVector * -10f);
-                var finalRotation = Game.Player.Character.Rotation;
                 Function.Call((Hash)0xDCF0754AC3D6FD4E, true);
                 jump_sta = Game.Player.Character.CurrentVehicle.Position;
 
@@ -55,8 +53,6 @@ public class driveJump : Script
                 Function.Call(Hash.SET_TIME_SCALE, 0.25f);
             }
 
-            // Speed is in m/s; multiplying by 3.6 gives km/h.
-            float fspeed = vehicle.Speed*3.6f;
             float fx = vehicle.Speed;
             // A floor of 10 m/s lets even a stopped car jump and keeps the power term below finite
             // and bounded.

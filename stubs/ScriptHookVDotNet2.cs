@@ -28,7 +28,6 @@ namespace GTA
     {
         public Math.Vector3 Position { get; set; }
         public Math.Vector3 Rotation { get; set; }
-        public Math.Vector3 ForwardVector { get; set; }
         public bool IsInAir { get; set; }
     }
 
@@ -99,16 +98,6 @@ namespace GTA.Math
             X = x;
             Y = y;
             Z = z;
-        }
-
-        public static Vector3 operator +(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        }
-
-        public static Vector3 operator *(Vector3 v, float f)
-        {
-            return new Vector3(v.X * f, v.Y * f, v.Z * f);
         }
     }
 }

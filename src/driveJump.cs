@@ -53,32 +53,32 @@ public class driveJump : Script
                 Function.Call(Hash.SET_TIME_SCALE, 0.25f);
             }
 
-            float fx = vehicle.Speed;
+            float speed = vehicle.Speed;
             // A floor of 10 m/s lets even a stopped car jump and keeps the power term below finite
             // and bounded.
-            if(fx < 10f)
+            if(speed < 10f)
             {
-                fx=10f;
+                speed=10f;
             }
-            Vector3 vavr = vehicle.Rotation;
-            float apot = 0f;
-            double fapot;
-            // time in seconds
-            fapot = 81.1840f * Math.Pow(fx, -0.455000f);
+            Vector3 rotation = vehicle.Rotation;
+            float pitch = 0f;
+            double pitch_double;
+            // pitch in degrees
+            pitch_double = 81.1840f * Math.Pow(speed, -0.455000f);
 
-            // fapot falls as speed rises: at 10 m/s it is 81.184 / 10^0.455 ≈ 28.5; at 40 m/s it
+            // The pitch falls as speed rises: at 10 m/s it is 81.184 / 10^0.455 ≈ 28.5; at 40 m/s it
             // is about 15.1.
             try
             {
-                    apot=Convert.ToSingle(fapot);
+                    pitch=Convert.ToSingle(pitch_double);
             }
             catch (System.OverflowException)
             {
                   GTA.UI.Notify("Overflow in double-to-float conversion.");
             }
-	    vehicle.Rotation = new Vector3(vavr.X + apot , vavr.Y , vavr.Z);
-	    vehicle.Speed = fx;
-	    vehicle.Rotation = new Vector3(vavr.X + 25f, vavr.Y, vavr.Z);
+	    vehicle.Rotation = new Vector3(rotation.X + pitch , rotation.Y , rotation.Z);
+	    vehicle.Speed = speed;
+	    vehicle.Rotation = new Vector3(rotation.X + 25f, rotation.Y, rotation.Z);
             
             // toggle boolean is_jumping
             is_jumping = true;

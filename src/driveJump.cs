@@ -99,51 +99,51 @@ public class driveJump : Script
               
                 jump_end = Game.Player.Character.LastVehicle.Position;
 
-                double xsta;
-                double xend;
+                double xmax;
+                double xmin;
                 // Each axis pair is ordered so the difference is never negative. Only its square
                 // is used, so the order does not change the result.
                 if(jump_sta.X>jump_end.X)
                 {
-                    xsta=jump_sta.X;
-                    xend=jump_end.X;
+                    xmax=jump_sta.X;
+                    xmin=jump_end.X;
                 }
                 else
                 {
-                    xsta=jump_end.X;
-                    xend=jump_sta.X;
+                    xmax=jump_end.X;
+                    xmin=jump_sta.X;
                 }
-                double ysta;
-                double yend;
+                double ymax;
+                double ymin;
                 if(jump_sta.Y>jump_end.Y)
                 {
-                    ysta=jump_sta.Y;
-                    yend=jump_end.Y;
+                    ymax=jump_sta.Y;
+                    ymin=jump_end.Y;
                 }
                 else
                 {
-                    ysta=jump_end.Y;
-                    yend=jump_sta.Y;
+                    ymax=jump_end.Y;
+                    ymin=jump_sta.Y;
                 }
-                double zsta;
-                double zend;
+                double zmax;
+                double zmin;
                 if(jump_sta.Z>jump_end.Z)
                 {
-                    zsta=jump_sta.Z;
-                    zend=jump_end.Z;
+                    zmax=jump_sta.Z;
+                    zmin=jump_end.Z;
                 }
 		else
 		{
-                    zsta=jump_end.Z;
-                    zend=jump_sta.Z;
+                    zmax=jump_end.Z;
+                    zmin=jump_sta.Z;
 		}
-		double x=xsta-xend;
-		double y=ysta-yend;
+		double x=xmax-xmin;
+		double y=ymax-ymin;
 		double r=Math.Sqrt(x*x+y*y);
 		double z=r;
 		// This is the straight-line 3D distance between takeoff and landing. For example, a start
 		// of (0,0,0) and an end of (30,40,0) gives 50 m.
-		double dist=Math.Sqrt(z*z+(zsta-zend)*(zsta-zend));
+		double dist=Math.Sqrt(z*z+(zmax-zmin)*(zmax-zmin));
 
                 GTA.UI.Notify("Distanz: " + Math.Round(dist) + " m");
                 // toggle boolean is_jumping

@@ -140,10 +140,9 @@ public class driveJump : Script
 		double x=xmax-xmin;
 		double y=ymax-ymin;
 		double r=Math.Sqrt(x*x+y*y);
-		double z=r;
 		// This is the straight-line 3D distance between takeoff and landing. For example, a start
 		// of (0,0,0) and an end of (30,40,0) gives 50 m.
-		double dist=Math.Sqrt(z*z+(zmax-zmin)*(zmax-zmin));
+		double dist=Math.Sqrt(r*r+(zmax-zmin)*(zmax-zmin));
 
                 GTA.UI.Notify("Distanz: " + Math.Round(dist) + " m");
                 // toggle boolean is_jumping
